@@ -1,0 +1,7 @@
+namespace au.com.rendaro.simian
+{
+    internal interface ILongHasher
+    {
+        int Hash(long value);
+    }
+}

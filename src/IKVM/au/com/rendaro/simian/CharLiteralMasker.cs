@@ -1,0 +1,24 @@
+namespace au.com.rendaro.simian
+{
+	internal sealed class CharLiteralMasker : TokenSinkDecorator
+	{
+		private const char Mask = '\'';
+
+		public CharLiteralMasker(IValueWriter decorated)
+			: base(decorated)
+		{
+		}
+
+		public override void WriteQuoted(string text, char quote)
+		{
+			if (quote == 39)
+			{
+				base.WriteChar('\'');
+			}
+			else
+			{
+				base.WriteQuoted(text, quote);
+			}
+		}
+	}
+}

@@ -1,0 +1,22 @@
+namespace au.com.rendaro.simian
+{
+	internal sealed class LiteralMasker : TokenSinkDecorator
+	{
+		private const char Mask = '_';
+
+		public LiteralMasker(IValueWriter decorated)
+			: base(decorated)
+		{
+		}
+
+		public override void WriteNumber(double value)
+		{
+			base.WriteChar('_');
+		}
+
+		public override void WriteQuoted(string text, char quote)
+		{
+			base.WriteChar('_');
+		}
+	}
+}

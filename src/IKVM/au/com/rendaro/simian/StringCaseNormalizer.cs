@@ -1,0 +1,25 @@
+using java.lang;
+
+namespace au.com.rendaro.simian
+{
+	internal sealed class StringCaseNormalizer : TokenSinkDecorator
+	{
+		public StringCaseNormalizer(IValueWriter decorated)
+			: base(decorated)
+		{
+		}
+
+		public override void WriteQuoted(string text, char quote)
+		{
+			Preconditions.RequireNotNull(text, "text");
+			if (quote == 34)
+			{
+				base.WriteQuoted(String.instancehelper_toLowerCase(text), quote);
+			}
+			else
+			{
+				base.WriteQuoted(text, quote);
+			}
+		}
+	}
+}

@@ -1,0 +1,24 @@
+namespace au.com.rendaro.simian
+{
+	internal sealed class StringLiteralMasker : TokenSinkDecorator
+	{
+		private const char Mask = '"';
+
+		public StringLiteralMasker(IValueWriter decorated)
+			: base(decorated)
+		{
+		}
+
+		public override void WriteQuoted(string text, char quote)
+		{
+			if (quote == 34)
+			{
+				base.WriteChar('"');
+			}
+			else
+			{
+				base.WriteQuoted(text, quote);
+			}
+		}
+	}
+}

@@ -1,0 +1,24 @@
+namespace au.com.rendaro.simian
+{
+	internal sealed class VariableNameMasker : TokenSinkDecorator
+	{
+		private const char Mask = '_';
+
+		public VariableNameMasker(IValueWriter decorated)
+			: base(decorated)
+		{
+		}
+
+		public override void WriteWord(string word, int type)
+		{
+			if (type == 2)
+			{
+				this.WriteChar('_');
+			}
+			else
+			{
+				base.WriteWord(word, type);
+			}
+		}
+	}
+}

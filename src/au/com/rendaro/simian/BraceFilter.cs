@@ -1,0 +1,30 @@
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using java.io;
+using java.lang;
+using java.util;
+namespace au.com.rendaro.simian
+{
+    internal sealed class BraceFilter : TokenSinkDecorator
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BraceFilter(IValueWriter writer) : base(writer)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void WriteChar(char c)
+        {
+            int num = (int)c;
+            switch (num)
+            {
+                case 123:
+                case 125:
+                    break;
+                default:
+                    base.WriteChar((char)num);
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using java.lang;
+namespace au.com.rendaro.simian
+{
+    internal sealed class HashCombiner : Object
+    {
+        private const int Multiplier = 31;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private HashCombiner()
+        {
+            Preconditions.Fail("Constructor should not be called");
+        }
+
+        public static long Combine(long seed, long value)
+        {
+            return 31L * seed + value;
+        }
+    }
+}
