@@ -4,7 +4,7 @@ using ikvm.runtime;
 internal class Module
 {
 	[STAThread]
-	public static int main()
+	public static int Main()
 	{
 		int result;
 		try
@@ -86,7 +86,7 @@ namespace au.com.rendaro.simian
 					failThreshold = 0;
 				}
 			}
-			return ((this.summary.getDuplicateLinePercentage() >= failThreshold) ? 0 : 1) != 0;
+			return !(this.summary.getDuplicateLineCount() > 0 && this.summary.getDuplicateLinePercentage() >= failThreshold);
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal void AddBlock(BlockNode block)
@@ -420,7 +420,7 @@ namespace au.com.rendaro.simian
 		[global::IKVM.Attributes.HideFromJava]
 		int global::System.IComparable.CompareTo(object obj)
 		{
-			return this.compareTo(obj);
+			return this.compareTo((Option) obj);
 		}
 	}
 	[global::IKVM.Attributes.SourceFile(null)]

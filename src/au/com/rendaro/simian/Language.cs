@@ -78,7 +78,7 @@ namespace au.com.rendaro.simian
 			{
 				"asp"
 			}, new WordLanguage());
-            VisualBasicLanguage.Touch();
+            global::au.com.rendaro.simian.VisualBasicLanguage.Touch();
             VisualBasicLanguage = new Language("VB", new string[]
 			{
 				"vb",

@@ -25,6 +25,10 @@ namespace au.com.rendaro.simian
             {
                 writer = new BraceFilter(writer);
             }
+            if (options.hasOption(Option.BALANCE_CURLY_BRACES))
+            {
+                writer = new CurlyBraceBlockMarkers(writer);
+            }
             if (options.hasOption(Option.IGNORE_MODIFIERS))
             {
                 writer = new ModifierIgnorer(modifiers, writer);

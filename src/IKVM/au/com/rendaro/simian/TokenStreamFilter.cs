@@ -12,7 +12,7 @@ namespace au.com.rendaro.simian
 		public int Tokenize(SourceTokenizer tokenizer)
 		{
 			Preconditions.RequireNotNull(tokenizer, "tokenizer");
-			tokenizer.SetLowerCaseMode(true);
+			tokenizer.SetLowerCaseMode(false);
 			this.WriteLineNumber(tokenizer.GetLineNumber());
 			int token;
 			while ((token = tokenizer.NextToken()) != SourceTokenizer.EofToken)

@@ -1,0 +1,10 @@
+namespace au.com.rendaro.simian
+{
+	internal sealed class SquareBracketBalancer : BalancedDelimiterFilter
+	{
+		public SquareBracketBalancer(IValueWriter decorated)
+			: base('[', ']', decorated)
+		{
+		}
+	}
+}
