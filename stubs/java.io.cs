@@ -13,14 +13,9 @@ namespace java.io
 			this.path = path;
 		}
 
-		public string getPath()
+		internal string getPath()
 		{
 			return this.path;
-		}
-
-		public string getName()
-		{
-			return IO.Path.GetFileName(this.path);
 		}
 
 		public string getAbsolutePath()
@@ -60,11 +55,6 @@ namespace java.io
 				}
 			}
 			return files.ToArray();
-		}
-
-		public override string toString()
-		{
-			return this.path;
 		}
 	}
 

@@ -160,12 +160,6 @@ namespace java.lang
 			return this;
 		}
 
-		public StringBuffer append(long l)
-		{
-			this.text.Append(l.ToString(Globalization.CultureInfo.InvariantCulture));
-			return this;
-		}
-
 		public override string toString()
 		{
 			return this.text.ToString();

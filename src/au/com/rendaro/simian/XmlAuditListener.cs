@@ -72,7 +72,7 @@ namespace au.com.rendaro.simian
 				{
 					escaped.append("&quot;");
 				}
-				else if (c >= ' ' || c == '\t' || c == '\n' || c == '\r')
+				else if ((c >= ' ' && c < '\ufffe') || c == '\t' || c == '\n' || c == '\r')
 				{
 					escaped.append(c);
 				}

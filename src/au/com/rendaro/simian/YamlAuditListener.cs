@@ -64,7 +64,7 @@ namespace au.com.rendaro.simian
 				{
 					quoted.append('\\').append(c);
 				}
-				else if (c < ' ' || c == '\u007f' || c == '\u0085' || c == '\u2028' || c == '\u2029' || c == '\ufeff')
+				else if (c < ' ' || (c >= '\u007f' && c <= '\u009f') || c == '\u2028' || c == '\u2029' || c == '\ufeff' || c >= '\ufffe')
 				{
 					quoted.append("\\u").append(((int) c).ToString("x4"));
 				}

@@ -2,15 +2,17 @@ using Xunit;
 
 namespace simian.Tests
 {
-	public class SmokeTests
+	public class StartTests
 	{
 		[Fact]
-		public void NoFilesPrintsUsage()
+		public void NoFilesPrintsTheBannerAndUsageAndFails()
 		{
 			using Simian simian = new Simian();
 			var (exit, output) = simian.Run();
 			Assert.NotEqual(0, exit);
+			Assert.StartsWith("Similarity Analyser", output);
 			Assert.Contains("Usage: [options] [files]", output);
+			Assert.Contains("-threshold=COUNT", output);
 		}
 	}
 }
