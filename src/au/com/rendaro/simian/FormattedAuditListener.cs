@@ -24,11 +24,6 @@ namespace au.com.rendaro.simian
 			output.println(line);
 		}
 
-		protected int GetSetLineCount()
-		{
-			return setLineCount;
-		}
-
 		public virtual void startCheck(Options options)
 		{
 		}

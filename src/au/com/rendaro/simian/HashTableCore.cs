@@ -10,8 +10,6 @@ namespace au.com.rendaro.simian
 
 		private int free;
 
-		private int maxUsed;
-
 		public HashTableCore()
 		{
 			this.AllocateValues(DefaultCapacity);
@@ -49,7 +47,7 @@ namespace au.com.rendaro.simian
 			{
 				capacity <<= 1;
 			}
-			this.SetCapacity(capacity);
+			free = capacity - size;
 			return capacity;
 		}
 
@@ -62,18 +60,12 @@ namespace au.com.rendaro.simian
 				free--;
 			}
 			size++;
-			if (this.Capacity() - free > maxUsed)
+			int capacity = this.Capacity();
+			if (capacity - free > capacity / 2)
 			{
-				int capacity = this.Capacity();
 				this.Rehash(size * 4 > capacity ? capacity * 2 : capacity);
-				this.SetCapacity(this.Capacity());
+				free = this.Capacity() - size;
 			}
-		}
-
-		private void SetCapacity(int capacity)
-		{
-			free = capacity - size;
-			maxUsed = capacity / 2;
 		}
 	}
 }

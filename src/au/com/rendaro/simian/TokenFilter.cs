@@ -22,8 +22,7 @@ namespace au.com.rendaro.simian
 			{
 				ignoringLine = true;
 			}
-			lineStart = false;
-			if (!ignoringLine)
+			if (this.Passes())
 			{
 				base.WriteWord(word, type);
 			}
@@ -31,8 +30,7 @@ namespace au.com.rendaro.simian
 
 		public override void WriteNumber(double value)
 		{
-			lineStart = false;
-			if (!ignoringLine)
+			if (this.Passes())
 			{
 				base.WriteNumber(value);
 			}
@@ -40,8 +38,7 @@ namespace au.com.rendaro.simian
 
 		public override void WriteQuoted(string text, char quote)
 		{
-			lineStart = false;
-			if (!ignoringLine)
+			if (this.Passes())
 			{
 				base.WriteQuoted(text, quote);
 			}
@@ -49,11 +46,17 @@ namespace au.com.rendaro.simian
 
 		public override void WriteChar(char c)
 		{
-			lineStart = false;
-			if (!ignoringLine)
+			if (this.Passes())
 			{
 				base.WriteChar(c);
 			}
+		}
+
+		// Whether a token of this line passes; no token after the first starts the line.
+		private bool Passes()
+		{
+			lineStart = false;
+			return !ignoringLine;
 		}
 
 		public override void WriteEnd()
