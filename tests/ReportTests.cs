@@ -133,21 +133,37 @@ namespace simian.Tests
 			Assert.Equal(ExpectedBlocks(simian), Read("xml", File.ReadAllText(Path.Combine(simian.Folder, "report.xml"))).Blocks);
 		}
 
-		[Fact]
-		public void SimianTaskExampleWritesItsReportIntoTheNamedFile()
+		// Runs the SimianTask example, which does Ant's part, in the test's folder.
+		private static (int Exit, string Output) RunExample(Simian simian, params string[] args)
 		{
-			using Simian simian = Pair();
 			string repo = AppContext.BaseDirectory;
 			while (!File.Exists(Path.Combine(repo, "examples", "SimianTaskExample.csproj")))
 			{
 				repo = Path.GetDirectoryName(Path.TrimEndingDirectorySeparator(repo));
 			}
-			ProcessStartInfo start = new ProcessStartInfo("dotnet", new[] { "run", "--disable-build-servers", "--project", Path.Combine(repo, "examples"), "--", "XML", "report.xml", "a.txt", "b c.txt" }) { WorkingDirectory = simian.Folder, RedirectStandardOutput = true, RedirectStandardError = true };
+			ProcessStartInfo start = new ProcessStartInfo("dotnet", new[] { "run", "--disable-build-servers", "--project", Path.Combine(repo, "examples"), "--" }.Concat(args)) { WorkingDirectory = simian.Folder, RedirectStandardOutput = true, RedirectStandardError = true };
 			using Process process = Process.Start(start);
 			string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
 			process.WaitForExit();
-			Assert.True(process.ExitCode == 0, output);
+			return (process.ExitCode, output);
+		}
+
+		[Fact]
+		public void SimianTaskExampleWritesItsReportIntoTheNamedFile()
+		{
+			using Simian simian = Pair();
+			var (exit, output) = RunExample(simian, "XML", "report.xml", "a.txt", "b c.txt");
+			Assert.True(exit == 0, output);
 			Assert.Equal(ExpectedBlocks(simian), Read("xml", File.ReadAllText(Path.Combine(simian.Folder, "report.xml"))).Blocks);
+		}
+
+		[Fact]
+		public void SimianTaskWithoutAReportFileReportsOnTheConsole()
+		{
+			using Simian simian = Pair();
+			var (exit, output) = RunExample(simian, "plain", "-", "a.txt", "b c.txt");
+			Assert.True(exit == 0, output);
+			Assert.Equal(ExpectedBlocks(simian), Read("plain", output).Blocks);
 		}
 	}
 }

@@ -42,7 +42,7 @@ namespace au.com.rendaro.simian
                     throw new NoClassDefFoundError("org.apache.tools.ant.BuildException");
                 }
             }
-            throw new NoClassDefFoundError("au.com.rendaro.simian.SimianTask");
+            return new ConsoleOutputStream(java.lang.System.@out);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
