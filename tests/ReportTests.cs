@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -141,11 +140,7 @@ namespace simian.Tests
 			{
 				repo = Path.GetDirectoryName(Path.TrimEndingDirectorySeparator(repo));
 			}
-			ProcessStartInfo start = new ProcessStartInfo("dotnet", new[] { "run", "--disable-build-servers", "--project", Path.Combine(repo, "examples"), "--" }.Concat(args)) { WorkingDirectory = simian.Folder, RedirectStandardOutput = true, RedirectStandardError = true };
-			using Process process = Process.Start(start);
-			string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
-			process.WaitForExit();
-			return (process.ExitCode, output);
+			return simian.Dotnet(new[] { "run", "--disable-build-servers", "--project", Path.Combine(repo, "examples"), "--" }.Concat(args));
 		}
 
 		[Fact]

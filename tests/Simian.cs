@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 namespace simian.Tests
 {
@@ -19,12 +21,13 @@ namespace simian.Tests
 
 		public (int Exit, string Output) Run(params string[] args)
 		{
-			ProcessStartInfo start = new ProcessStartInfo("dotnet") { WorkingDirectory = Folder, RedirectStandardOutput = true, RedirectStandardError = true };
-			start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "simian.dll"));
-			foreach (string arg in args)
-			{
-				start.ArgumentList.Add(arg);
-			}
+			return Dotnet(new[] { Path.Combine(AppContext.BaseDirectory, "simian.dll") }.Concat(args));
+		}
+
+		// Runs dotnet with the given arguments in the folder.
+		public (int Exit, string Output) Dotnet(IEnumerable<string> args)
+		{
+			ProcessStartInfo start = new ProcessStartInfo("dotnet", args) { WorkingDirectory = Folder, RedirectStandardOutput = true, RedirectStandardError = true };
 			using Process process = Process.Start(start);
 			string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
 			process.WaitForExit();
