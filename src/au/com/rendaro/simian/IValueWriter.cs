@@ -2,12 +2,12 @@ namespace au.com.rendaro.simian
 {
     internal interface IValueWriter
     {
-        const int FirstKind = 0;
+        const int UnclassifiedKind = 0;
         const int SecondKind = 1;
-        const int ThirdKind = 2;
+        const int VariableKind = 2;
         const int FourthKind = 3;
-        const int FifthKind = 4;
-        const int SixthKind = 5;
+        const int TypeKind = 4;
+        const int KeywordKind = 5;
 
         void WriteLineNumber(int lineNumber);
         void WriteNumber(double value);

@@ -11,7 +11,7 @@ namespace au.com.rendaro.simian
 
 		public override void WriteWord(string word, int type)
 		{
-			if (type == 5)
+			if (type == IValueWriter.KeywordKind)
 			{
 				base.WriteWord(word, type);
 			}

@@ -4,12 +4,6 @@ namespace au.com.rendaro.simian
 	// name, a keyword is a keyword, and any other word is a variable.
 	internal sealed class KeywordTokenizer : TokenSinkDecorator
 	{
-		private const int VariableKind = 2;
-
-		private const int TypeKind = 4;
-
-		private const int KeywordKind = 5;
-
 		private java.util.Set primitiveTypes;
 
 		private java.util.Set keywords;
@@ -28,19 +22,19 @@ namespace au.com.rendaro.simian
 			Preconditions.RequireNotNull(word, "word");
 			if (primitiveTypes.contains(word))
 			{
-				base.WriteWord(word, TypeKind);
+				base.WriteWord(word, IValueWriter.TypeKind);
 			}
 			else if (keywords.contains(word))
 			{
-				base.WriteWord(word, KeywordKind);
+				base.WriteWord(word, IValueWriter.KeywordKind);
 			}
 			else if (java.lang.Character.isUpperCase(java.lang.String.instancehelper_charAt(word, 0)))
 			{
-				base.WriteWord(word, TypeKind);
+				base.WriteWord(word, IValueWriter.TypeKind);
 			}
 			else
 			{
-				base.WriteWord(word, VariableKind);
+				base.WriteWord(word, IValueWriter.VariableKind);
 			}
 		}
 	}

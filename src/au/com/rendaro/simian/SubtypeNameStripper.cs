@@ -12,7 +12,7 @@ namespace au.com.rendaro.simian
 		public override void WriteWord(string word, int type)
 		{
 			Preconditions.RequireNotNull(word, "name");
-			if (type != 4)
+			if (type != IValueWriter.TypeKind)
 			{
 				base.WriteWord(word, type);
 				return;

@@ -19,7 +19,7 @@ namespace au.com.rendaro.simian
 			{
 				if (token == SourceTokenizer.WordToken)
 				{
-					this.WriteWord(tokenizer.WordValue, 0);
+					this.WriteWord(tokenizer.WordValue, IValueWriter.UnclassifiedKind);
 				}
 				else if (token == SourceTokenizer.NumberToken)
 				{

@@ -11,7 +11,7 @@ namespace au.com.rendaro.simian
 
 		public override void WriteWord(string word, int type)
 		{
-			if (type == 2)
+			if (type == IValueWriter.VariableKind)
 			{
 				this.WriteChar('_');
 			}

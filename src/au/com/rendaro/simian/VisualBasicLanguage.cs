@@ -125,15 +125,15 @@ namespace au.com.rendaro.simian
                         Preconditions.RequireNotNull((object)name, "name");
                         if (VisualBasicLanguage.GetTypeNames().contains(name))
                         {
-                            base.WriteWord(name, 4);
+                            base.WriteWord(name, IValueWriter.TypeKind);
                         }
                         else if (VisualBasicLanguage.GetKeywords().contains(name))
                         {
-                            base.WriteWord(name, 5);
+                            base.WriteWord(name, IValueWriter.KeywordKind);
                         }
                         else
                         {
-                            base.WriteWord(name, 2);
+                            base.WriteWord(name, IValueWriter.VariableKind);
                         }
                     }
             }
