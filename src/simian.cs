@@ -73,7 +73,7 @@ namespace au.com.rendaro.simian
 		{
 			this.finder.Report(this.summary);
 			this.summary.Finish();
-			int failThreshold = 2147483647;
+			int failThreshold = int.MaxValue;
 			if (this.options.hasOption(Option.FAIL_ON_DUPLICATION))
 			{
 				object value = this.options.getOption(Option.FAIL_ON_DUPLICATION);
@@ -434,7 +434,7 @@ namespace au.com.rendaro.simian
 		public Options()
 		{
 			this.optionValues = new java.util.TreeMap();
-			this.setThreshold(6);
+			this.setThreshold(DEFAULT_THRESHOLD);
 			this.setOption(Option.IGNORE_MODIFIERS, true);
 			this.setOption(Option.IGNORE_CURLY_BRACES, true);
 			this.setOption(Option.IGNORE_CHARACTER_CASE, true);
@@ -461,7 +461,7 @@ namespace au.com.rendaro.simian
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void setThreshold(int threshold)
 		{
-			Preconditions.Require(threshold >= 2, "threshold can't be less than 2");
+			Preconditions.Require(threshold >= MINIMUM_THRESHOLD, "threshold can't be less than 2");
 			Option option = Option.THRESHOLD;
 			this.setOption(option, new java.lang.Integer(threshold));
 		}
@@ -486,7 +486,7 @@ namespace au.com.rendaro.simian
 		public void clear()
 		{
 			this.optionValues.clear();
-			this.setThreshold(6);
+			this.setThreshold(DEFAULT_THRESHOLD);
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public java.util.Map getOptions()

@@ -13,7 +13,7 @@ namespace au.com.rendaro.simian
 		{
 			if (quote == 39)
 			{
-				base.WriteChar('\'');
+				base.WriteChar(Mask);
 			}
 			else
 			{

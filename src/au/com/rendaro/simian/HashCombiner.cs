@@ -15,7 +15,7 @@ namespace au.com.rendaro.simian
 
         public static long Combine(long seed, long value)
         {
-            return 31L * seed + value;
+            return Multiplier * seed + value;
         }
     }
 }

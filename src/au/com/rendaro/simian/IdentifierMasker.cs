@@ -17,7 +17,7 @@ namespace au.com.rendaro.simian
 			}
 			else
 			{
-				this.WriteChar('_');
+				this.WriteChar(Mask);
 			}
 		}
 	}

@@ -11,12 +11,12 @@ namespace au.com.rendaro.simian
 
 		public override void WriteNumber(double value)
 		{
-			base.WriteChar('_');
+			base.WriteChar(Mask);
 		}
 
 		public override void WriteQuoted(string text, char quote)
 		{
-			base.WriteChar('_');
+			base.WriteChar(Mask);
 		}
 	}
 }

@@ -49,11 +49,11 @@ namespace au.com.rendaro.simian
             }
             int previousState = States[index];
             Keys[index] = key;
-            States[index] = 1;
+            States[index] = Full;
             Values[index] = value;
             if (isNewMapping)
             {
-                PostInsertHook(previousState == 0);
+                PostInsertHook(previousState == Free);
             }
             return previous;
         }
@@ -70,13 +70,13 @@ namespace au.com.rendaro.simian
             States = new byte[newCapacity];
             for (int i = oldCapacity; i-- > 0;)
             {
-                if (oldStates[i] == 1)
+                if (oldStates[i] == Full)
                 {
                     long key = oldKeys[i];
                     int index = InsertionIndex(key);
                     Keys[index] = key;
                     Values[index] = oldValues[i];
-                    States[index] = 1;
+                    States[index] = Full;
                 }
             }
         }
@@ -99,7 +99,7 @@ namespace au.com.rendaro.simian
             {
                 keys[i] = 0L;
                 values[i] = null;
-                states[i] = 0;
+                states[i] = Free;
             }
         }
 
@@ -125,7 +125,7 @@ namespace au.com.rendaro.simian
             int count = 0;
             for (int i = values.Length; i-- > 0;)
             {
-                if (states[i] == 1)
+                if (states[i] == Full)
                 {
                     result[count++] = values[i];
                 }
@@ -142,7 +142,7 @@ namespace au.com.rendaro.simian
             int count = 0;
             for (int i = keys.Length; i-- > 0;)
             {
-                if (states[i] == 1)
+                if (states[i] == Full)
                 {
                     result[count++] = keys[i];
                 }
@@ -159,7 +159,7 @@ namespace au.com.rendaro.simian
             {
                 for (int i = values.Length; i-- > 0;)
                 {
-                    if (states[i] == 1 && value == values[i])
+                    if (states[i] == Full && value == values[i])
                     {
                         return true;
                     }
@@ -169,7 +169,7 @@ namespace au.com.rendaro.simian
             {
                 for (int i = values.Length; i-- > 0;)
                 {
-                    if (states[i] == 1 && (value == values[i] || java.lang.Object.instancehelper_equals(value, values[i])))
+                    if (states[i] == Full && (value == values[i] || java.lang.Object.instancehelper_equals(value, values[i])))
                     {
                         return true;
                     }

@@ -11,7 +11,7 @@ namespace au.com.rendaro.simian
 
 		public override void WriteNumber(double value)
 		{
-			base.WriteChar('#');
+			base.WriteChar(Mask);
 		}
 	}
 }

@@ -26,7 +26,7 @@ namespace au.com.rendaro.simian
             }
             byte[] states = Storage.States;
             int index = CurrentIndex;
-            while (index-- > 0 && states[index] != 1)
+            while (index-- > 0 && states[index] != HashTableStorage.Full)
             {
             }
             return index;

@@ -258,7 +258,7 @@ namespace au.com.rendaro.simian
             {
                 this.ShowErrorAndUsage("Missing/invalid threshold");
             }
-            if (threshold < 2)
+            if (threshold < Options.MINIMUM_THRESHOLD)
             {
                 this.ShowErrorAndUsage("Threshold can't be less that 2");
             }

@@ -13,7 +13,7 @@ namespace au.com.rendaro.simian
 		{
 			if (type == IValueWriter.VariableKind)
 			{
-				this.WriteChar('_');
+				this.WriteChar(Mask);
 			}
 			else
 			{
