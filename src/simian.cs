@@ -462,8 +462,7 @@ namespace au.com.rendaro.simian
 		public void setThreshold(int threshold)
 		{
 			Preconditions.Require(threshold >= MINIMUM_THRESHOLD, "threshold can't be less than 2");
-			Option option = Option.THRESHOLD;
-			this.setOption(option, new java.lang.Integer(threshold));
+			this.setOption(Option.THRESHOLD, new java.lang.Integer(threshold));
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void setOption(Option option, bool enabled)
@@ -757,7 +756,7 @@ namespace au.com.rendaro.simian
 				stack = new BlockStack();
 				this.blocksByHash.Put(key, stack);
 			}
-			stack.Push((Block) block);
+			stack.Push(block);
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void Prune()

@@ -15,14 +15,13 @@ namespace au.com.rendaro.simian
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void WriteChar(char c)
         {
-            int num = (int)c;
-            switch (num)
+            switch (c)
             {
-                case 123:
-                case 125:
+                case '{':
+                case '}':
                     break;
                 default:
-                    base.WriteChar((char)num);
+                    base.WriteChar(c);
                     break;
             }
         }

@@ -16,7 +16,7 @@ namespace au.com.rendaro.simian
         protected internal IValueWriter BuildStream(IBlockHandler handler, Options options, Set modifiers, Set ignoredWords)
         {
             Preconditions.RequireNotNull(options, "options");
-            IValueWriter writer = (IValueWriter)CreateFiltered(handler, options);
+            IValueWriter writer = CreateFiltered(handler, options);
             if (options.hasOption(Option.BALANCE_SQUARE_BRACKETS))
             {
                 writer = new SquareBracketBalancer(writer);

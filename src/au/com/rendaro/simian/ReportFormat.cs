@@ -28,29 +28,28 @@ namespace au.com.rendaro.simian
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static AuditListener Create(string type, OutputStream output, bool enabled)
         {
-            int flag = enabled ? 1 : 0;
             Preconditions.RequireNotNull(type, "type");
             Preconditions.RequireNotNull(output, "out");
             FormattedAuditListener listener = null;
             if (String.instancehelper_equals(type, ReportFormat.Plain))
             {
-                listener = new PlainAuditListener(output, flag != 0);
+                listener = new PlainAuditListener(output, enabled);
             }
             else if (String.instancehelper_equals(type, ReportFormat.Xml))
             {
-                listener = new XmlAuditListener(output, flag != 0);
+                listener = new XmlAuditListener(output, enabled);
             }
             else if (String.instancehelper_equals(type, ReportFormat.Emacs))
             {
-                listener = new EmacsAuditListener(output, flag != 0);
+                listener = new EmacsAuditListener(output, enabled);
             }
             else if (String.instancehelper_equals(type, ReportFormat.Vs))
             {
-                listener = new VisualStudioAuditListener(output, flag != 0);
+                listener = new VisualStudioAuditListener(output, enabled);
             }
             else if (String.instancehelper_equals(type, ReportFormat.Yaml))
             {
-                listener = new YamlAuditListener(output, flag != 0);
+                listener = new YamlAuditListener(output, enabled);
             }
             else
             {

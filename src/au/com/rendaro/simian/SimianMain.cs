@@ -157,7 +157,7 @@ namespace au.com.rendaro.simian
                     this.ExitWithError(java.lang.Throwable.instancehelper_getMessage(e));
                 }
             }
-            listeners.add(ReportFormat.Create(type, stream, (object)stream != (object)Output));
+            listeners.add(ReportFormat.Create(type, stream, stream != Output));
         }
 
         private void ExitWithError(string message)
@@ -240,7 +240,7 @@ namespace au.com.rendaro.simian
             {
                 this.ShowErrorAndUsage(new java.lang.StringBuffer().append("Invalid language : '").append(language).append("'").toString());
             }
-            options.setOption(Option.LANGUAGE, (object)Language.valueOf(language));
+            options.setOption(Option.LANGUAGE, Language.valueOf(language));
         }
 
         private void ProcessThreshold(string value)
@@ -301,7 +301,7 @@ namespace au.com.rendaro.simian
             {
                 this.ShowErrorAndUsage(java.lang.Throwable.instancehelper_getMessage(e));
             }
-            options.setOption(Option.IGNORE_BLOCKS, (object)blockMarkers);
+            options.setOption(Option.IGNORE_BLOCKS, blockMarkers);
         }
 
         private void ProcessBooleanOption(string option)

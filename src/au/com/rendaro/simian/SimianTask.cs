@@ -56,9 +56,7 @@ namespace au.com.rendaro.simian
         public virtual AuditListener createAuditListener(object st)
         {
             ByteCodeHelper.DynamicCast(st, typeof(SimianTask).TypeHandle, "au.com.rendaro.simian.SimianTask");
-            string type = this.reportType;
-            object task = st;
-            return ReportFormat.Create(type, this.CreateOutputStream(task), true);
+            return ReportFormat.Create(this.reportType, this.CreateOutputStream(st), true);
         }
     }
 }

@@ -133,7 +133,7 @@ namespace au.com.rendaro.simian
             public void Extend(int lineNumber, LineRange line)
             {
                 Preconditions.RequireNotNull(line, "line");
-                this.hash = HashCombiner.Combine(this.hash, (long)line.GetHash());
+                this.hash = HashCombiner.Combine(this.hash, line.GetHash());
                 this.endLine = lineNumber;
             }
 

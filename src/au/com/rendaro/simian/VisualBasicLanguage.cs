@@ -29,7 +29,7 @@ namespace au.com.rendaro.simian
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override ILineCounter Create(IBlockHandler handler, Options options)
             {
-                Preconditions.RequireNotNull((object)options, "options");
+                Preconditions.RequireNotNull(options, "options");
                 IBlockHandler target = handler;
                 java.util.Set ignored = directivesAndRegions;
                 if (options.hasOption(Option.IGNORE_REGIONS))
@@ -58,29 +58,24 @@ namespace au.com.rendaro.simian
             static VisualBasicLanguage()
             {
                 regionMarkers = new BlockMarkers(RegionStart, RegionEnd);
-                string[] strArray1 = new string[] { "Boolean", "Byte", "Char", "Date", "Decimal", "Double", "Integer", "Long", "Object", "Short", "Single", "String" };
-                typeNames = new HashSet(Arrays.asList(strArray1));
-                string[] strArray2 = new string[] { 
+                typeNames = new HashSet(Arrays.asList(new string[] { "Boolean", "Byte", "Char", "Date", "Decimal", "Double", "Integer", "Long", "Object", "Short", "Single", "String" }));
+                modifiers = new HashSet(Arrays.asList(new string[] { 
                 "Ansi", "Alias", "Auto", "ByRef", "ByVal", "Class", "Const", "Delegate", "Default", "Dim", "Enum", "Event", "Friend", "Function", "Handles", "Inherits", 
                 "Interface", "Implements", "Let", "Lib", "Module", "MustInherit", "MustOverride", "NotInheritable", "NotOverridable", "Optional", "Overloads", "Overridable", 
                 "Overrides", "ParamArray", "Preserve", "Private", "Property", "Protected", "Public", "ReadOnly", "ReDim", "Shadows", "Shared", "Static", "Structure", 
                 "Sub", "SyncLock", "Unicode", "Variant", "WithEvents", "WriteOnly"
-             };
-                modifiers = new HashSet(Arrays.asList(strArray2));
-                string[] strArray3 = new string[] { 
+             }));
+                keywords = new HashSet(Arrays.asList(new string[] { 
                 "AddHandler", "AddressOf", "And", "AndAlso", "As", "Call", "Case", "Catch", "DirectCast", "Do", "Each", "Else", "ElseIf", "Erase", "Error", "Exit", "Finally", "For", 
                 "Get", "GetType", "GoSub", "GoTo", "If", "In", "Is", "Like", "Loop", "Mod", "New", "Next", "Not", "Or", "OrElse", "RaiseEvent", "RemoveHandler", "Resume", "Return", "Select", 
                 "Set", "Step", "Stop", "Throw", "To", "Try", "TypeOf", "Until", "While", "When", "With", "Xor"
-             };
-                keywords = new HashSet(Arrays.asList(strArray3));
-                string[] strArray4 = new string[] { "End", "Then" };
-                fillerWords = new HashSet(Arrays.asList(strArray4));
-                string[] strArray5 = new string[] { "Assembly", "Declare", "Imports", "Namespace", "On", "Option", "REM" };
-                directives = new HashSet(Arrays.asList(strArray5));
+             }));
+                fillerWords = new HashSet(Arrays.asList(new string[] { "End", "Then" }));
+                directives = new HashSet(Arrays.asList(new string[] { "Assembly", "Declare", "Imports", "Namespace", "On", "Option", "REM" }));
                 directivesAndRegions = new HashSet();
                 directivesAndRegions.addAll(directives);
-                directivesAndRegions.add("#Region");
-                directivesAndRegions.add("#End");
+                directivesAndRegions.add(RegionStart);
+                directivesAndRegions.add(RegionEnd);
                 keywords.addAll(modifiers);
                 keywords.addAll(fillerWords);
                 keywords.addAll(directivesAndRegions);
@@ -101,10 +96,9 @@ namespace au.com.rendaro.simian
                     [MethodImpl(MethodImplOptions.NoInlining)]
                     public override void WriteQuoted(string value, char quote)
                     {
-                        int num = quote;
-                        if (num == 0x22)
+                        if (quote == '"')
                         {
-                            base.WriteQuoted(value, (char)num);
+                            base.WriteQuoted(value, quote);
                         }
                     }
             }
@@ -122,7 +116,7 @@ namespace au.com.rendaro.simian
                     [MethodImpl(MethodImplOptions.NoInlining)]
                     public override void WriteWord(string name, int type)
                     {
-                        Preconditions.RequireNotNull((object)name, "name");
+                        Preconditions.RequireNotNull(name, "name");
                         if (VisualBasicLanguage.GetTypeNames().contains(name))
                         {
                             base.WriteWord(name, IValueWriter.TypeKind);
