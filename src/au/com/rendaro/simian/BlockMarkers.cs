@@ -40,7 +40,7 @@ namespace au.com.rendaro.simian
 		internal static BlockMarkers Parse(string text)
 		{
 			Preconditions.RequireNotNull(text, "s");
-			int separator = String.instancehelper_indexOf(text, 58);
+			int separator = String.instancehelper_indexOf(text, ':');
 			Preconditions.Require(separator > 0, "invalid block markers");
 			string startMarker = String.instancehelper_trim(String.instancehelper_substring(text, 0, separator));
 			string endMarker = String.instancehelper_trim(String.instancehelper_substring(text, separator + 1));

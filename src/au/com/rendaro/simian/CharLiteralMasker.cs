@@ -11,7 +11,7 @@ namespace au.com.rendaro.simian
 
 		public override void WriteQuoted(string text, char quote)
 		{
-			if (quote == 39)
+			if (quote == '\'')
 			{
 				base.WriteChar(Mask);
 			}

@@ -19,14 +19,14 @@ namespace au.com.rendaro.simian
         {
             SourceTokenizer tokenizer = new SourceTokenizer(reader);
             tokenizer.ParseNumbers();
-            tokenizer.MarkWordChars(95, 95);
-            tokenizer.MarkWordChars(61, 61);
+            tokenizer.MarkWordChars('_', '_');
+            tokenizer.MarkWordChars('=', '=');
             tokenizer.SetEolIsSignificant(false);
             tokenizer.SetSlashSlashComments(false);
-            tokenizer.MarkCommentChar(35);
-            tokenizer.MarkWhitespaceChars(59, 59);
-            tokenizer.ClearOrdinaryChar(46);
-            tokenizer.ClearOrdinaryChar(47);
+            tokenizer.MarkCommentChar('#');
+            tokenizer.MarkWhitespaceChars(';', ';');
+            tokenizer.ClearOrdinaryChar('.');
+            tokenizer.ClearOrdinaryChar('/');
             return base.Tokenize(tokenizer);
         }
     }

@@ -13,14 +13,14 @@ namespace au.com.rendaro.simian
 		{
 			SourceTokenizer tokenizer = new SourceTokenizer(reader);
 			tokenizer.ParseNumbers();
-			tokenizer.MarkWordChars(95, 95);
-			tokenizer.MarkWordChars(35, 35);
-			tokenizer.MarkWordChars(64, 64);
+			tokenizer.MarkWordChars('_', '_');
+			tokenizer.MarkWordChars('#', '#');
+			tokenizer.MarkWordChars('@', '@');
 			tokenizer.SetEolIsSignificant(true);
 			tokenizer.SetSlashSlashComments(true);
 			tokenizer.SetSlashStarComments(true);
-			tokenizer.ClearOrdinaryChar(46);
-			tokenizer.ClearOrdinaryChar(47);
+			tokenizer.ClearOrdinaryChar('.');
+			tokenizer.ClearOrdinaryChar('/');
 			return this.Tokenize(tokenizer);
 		}
 	}

@@ -34,7 +34,7 @@ namespace au.com.rendaro.simian
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string getExtension()
         {
-            int num = String.instancehelper_lastIndexOf(filename, 46);
+            int num = String.instancehelper_lastIndexOf(filename, '.');
             return (num != -1) ? String.instancehelper_toLowerCase(String.instancehelper_substring(filename, num + 1)) : "";
         }
 

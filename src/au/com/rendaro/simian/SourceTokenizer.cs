@@ -66,13 +66,13 @@ namespace au.com.rendaro.simian
 				throw new java.lang.NullPointerException();
 			}
 			this.reader = reader;
-			this.MarkWordChars(97, 122);
-			this.MarkWordChars(65, 90);
+			this.MarkWordChars('a', 'z');
+			this.MarkWordChars('A', 'Z');
 			this.MarkWordChars(160, 255);
 			this.MarkWhitespaceChars(0, 32);
-			this.MarkCommentChar(47);
-			this.MarkQuoteChar(34);
-			this.MarkQuoteChar(39);
+			this.MarkCommentChar('/');
+			this.MarkQuoteChar('"');
+			this.MarkQuoteChar('\'');
 			this.ParseNumbers();
 		}
 
@@ -88,12 +88,12 @@ namespace au.com.rendaro.simian
 
 		public void ParseNumbers()
 		{
-			for (int ch = 48; ch <= 57; ch++)
+			for (int ch = '0'; ch <= '9'; ch++)
 			{
 				charTypes[ch] |= CharTypeDigit;
 			}
-			charTypes[46] |= CharTypeDigit;
-			charTypes[45] |= CharTypeDigit;
+			charTypes['.'] |= CharTypeDigit;
+			charTypes['-'] |= CharTypeDigit;
 		}
 
 		public void SetEolIsSignificant(bool value)
@@ -178,9 +178,9 @@ namespace au.com.rendaro.simian
 				}
 				pendingCarriageReturn = false;
 			}
-			if (ch == EolToken || ch == 13)
+			if (ch == EolToken || ch == '\r')
 			{
-				if (ch == 13)
+				if (ch == '\r')
 				{
 					pendingCarriageReturn = true;
 				}

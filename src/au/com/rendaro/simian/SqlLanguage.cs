@@ -33,13 +33,13 @@ namespace au.com.rendaro.simian
             {
                 SourceTokenizer tokenizer = new SourceTokenizer(reader);
                 tokenizer.ParseNumbers();
-                tokenizer.MarkWordChars(95, 95);
-                tokenizer.MarkWordChars(35, 35);
+                tokenizer.MarkWordChars('_', '_');
+                tokenizer.MarkWordChars('#', '#');
                 tokenizer.SetEolIsSignificant(true);
                 tokenizer.SetSlashSlashComments(true);
-                tokenizer.MarkWhitespaceChars(59, 59);
-                tokenizer.ClearOrdinaryChar(46);
-                tokenizer.ClearOrdinaryChar(47);
+                tokenizer.MarkWhitespaceChars(';', ';');
+                tokenizer.ClearOrdinaryChar('.');
+                tokenizer.ClearOrdinaryChar('/');
                 tokenizer.SetSlashStarComments(true);
                 return base.Tokenize(tokenizer);
             }

@@ -15,9 +15,9 @@ namespace au.com.rendaro.simian
 				tokenizer.ParseNumbers();
 				tokenizer.SetEolIsSignificant(false);
 				tokenizer.SetSlashSlashComments(false);
-				tokenizer.MarkWhitespaceChars(46, 46);
+				tokenizer.MarkWhitespaceChars('.', '.');
 				tokenizer.SetSlashStarComments(true);
-				tokenizer.ClearOrdinaryChar(47);
+				tokenizer.ClearOrdinaryChar('/');
 				return this.Tokenize(tokenizer);
 			}
 		}

@@ -12,7 +12,7 @@ namespace au.com.rendaro.simian
 		public override void WriteQuoted(string text, char quote)
 		{
 			Preconditions.RequireNotNull(text, "text");
-			if (quote == 34)
+			if (quote == '"')
 			{
 				base.WriteQuoted(String.instancehelper_toLowerCase(text), quote);
 			}

@@ -30,7 +30,7 @@ namespace au.com.rendaro.simian
 					this.WriteEnd();
 					this.WriteLineNumber(tokenizer.GetLineNumber());
 				}
-				else if (token == 34 || token == 39)
+				else if (token == '"' || token == '\'')
 				{
 					this.WriteQuoted(tokenizer.WordValue, (char)token);
 				}

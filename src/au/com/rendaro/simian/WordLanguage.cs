@@ -37,18 +37,18 @@ namespace au.com.rendaro.simian
             {
                 SourceTokenizer tokenizer = new SourceTokenizer(reader);
                 tokenizer.ClearAllChars();
-                tokenizer.MarkWordChars(97, 122);
-                tokenizer.MarkWordChars(65, 90);
-                tokenizer.MarkWordChars(48, 57);
+                tokenizer.MarkWordChars('a', 'z');
+                tokenizer.MarkWordChars('A', 'Z');
+                tokenizer.MarkWordChars('0', '9');
                 tokenizer.SetSlashStarComments(true);
                 tokenizer.MarkWhitespaceChars(0, 32);
-                tokenizer.MarkWhitespaceChars(33, 33);
-                tokenizer.MarkWhitespaceChars(34, 34);
-                tokenizer.MarkWhitespaceChars(39, 39);
-                tokenizer.MarkWhitespaceChars(46, 46);
-                tokenizer.MarkWhitespaceChars(58, 59);
-                tokenizer.MarkWhitespaceChars(63, 63);
-                tokenizer.MarkWhitespaceChars(44, 44);
+                tokenizer.MarkWhitespaceChars('!', '!');
+                tokenizer.MarkWhitespaceChars('"', '"');
+                tokenizer.MarkWhitespaceChars('\'', '\'');
+                tokenizer.MarkWhitespaceChars('.', '.');
+                tokenizer.MarkWhitespaceChars(':', ';');
+                tokenizer.MarkWhitespaceChars('?', '?');
+                tokenizer.MarkWhitespaceChars(',', ',');
                 return base.Tokenize(tokenizer);
             }
         }
