@@ -749,7 +749,7 @@ namespace au.com.rendaro.simian
 		public void AddBlock(BlockNode block)
 		{
 			Preconditions.RequireNotNull(block, "block");
-			long key = block.GetOffset();
+			long key = block.GetHash();
 			BlockStack stack = (BlockStack) this.blocksByHash.Get(key);
 			if (stack == null)
 			{
@@ -766,7 +766,7 @@ namespace au.com.rendaro.simian
 			{
 				entries.MoveNext();
 				BlockStack stack = (BlockStack) entries.GetValue();
-				if (stack.IsEmpty())
+				if (stack.HasNoDuplicate())
 				{
 					stack.Clear();
 					entries.Remove();
@@ -790,7 +790,7 @@ namespace au.com.rendaro.simian
 				while (blocks.hasNext())
 				{
 					BlockNode node = (BlockNode) blocks.next();
-					if (node.HasParent())
+					if (node.IsFirst())
 					{
 						BlockNode joined = null;
 						while (node.HasNext())

@@ -8,7 +8,7 @@ namespace au.com.rendaro.simian
 
 		private int endLineNumber;
 
-		private long offset;
+		private long hash;
 
 		private BlockNode previous;
 
@@ -18,13 +18,13 @@ namespace au.com.rendaro.simian
 
 		private BlockNode secondParent;
 
-		public BlockNode(SourceFile sourceFile, int startLineNumber, int endLineNumber, long offset, BlockNode previous)
+		public BlockNode(SourceFile sourceFile, int startLineNumber, int endLineNumber, long hash, BlockNode previous)
 		{
 			Preconditions.RequireNotNull(sourceFile, "sourceFile");
 			this.sourceFile = sourceFile;
 			this.startLineNumber = startLineNumber;
 			this.endLineNumber = endLineNumber;
-			this.offset = offset;
+			this.hash = hash;
 			this.SetPrevious(previous);
 		}
 
@@ -34,11 +34,11 @@ namespace au.com.rendaro.simian
 			this.SetPrevious(null);
 			if (firstParent != null)
 			{
-				firstParent.AddChild(this);
+				firstParent.RemoveChild(this);
 			}
 			if (secondParent != null)
 			{
-				secondParent.AddChild(this);
+				secondParent.RemoveChild(this);
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace au.com.rendaro.simian
 			}
 		}
 
-		protected internal virtual void AddChild(Block block)
+		protected internal virtual void RemoveChild(Block block)
 		{
 			Preconditions.Fail("No children");
 		}
@@ -103,12 +103,12 @@ namespace au.com.rendaro.simian
 			return endLineNumber;
 		}
 
-		public long GetOffset()
+		public long GetHash()
 		{
-			return offset;
+			return hash;
 		}
 
-		public bool HasParent()
+		public bool IsFirst()
 		{
 			return previous == null;
 		}

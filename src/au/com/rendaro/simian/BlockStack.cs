@@ -27,7 +27,7 @@ namespace au.com.rendaro.simian
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool IsEmpty()
+        public bool HasNoDuplicate()
         {
             return !(this.top != null && this.top.HasNext());
         }

@@ -22,7 +22,7 @@ namespace au.com.rendaro.simian
         {
             Preconditions.RequireNotNull(top, "top");
             Preconditions.RequireNotNull(bottom, "bottom");
-            JoinedBlock joined = new JoinedBlock(top.getSourceFile(), top.getStartLineNumber(), bottom.getEndLineNumber(), HashCombiner.Combine(top.GetOffset(), bottom.GetOffset()), previous, top, bottom);
+            JoinedBlock joined = new JoinedBlock(top.getSourceFile(), top.getStartLineNumber(), bottom.getEndLineNumber(), HashCombiner.Combine(top.GetHash(), bottom.GetHash()), previous, top, bottom);
             top.AddParent(joined);
             bottom.AddParent(joined);
             return joined;
@@ -45,7 +45,7 @@ namespace au.com.rendaro.simian
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected internal override void AddChild(Block block)
+        protected internal override void RemoveChild(Block block)
         {
             Preconditions.RequireNotNull(block, "block");
             if (this.top == block)

@@ -303,10 +303,10 @@ namespace au.com.rendaro.simian
         }
 
 
-        public int compareTo(Language l)
+        public int compareTo(Language other)
         {
-            Preconditions.RequireNotNull(l, "other");
-            return String.instancehelper_compareTo(name, l.name);
+            Preconditions.RequireNotNull(other, "other");
+            return String.instancehelper_compareTo(name, other.name);
         }
 
 
@@ -328,15 +328,15 @@ namespace au.com.rendaro.simian
         }
 
 
-        public static bool isValidLanguage(string str)
+        public static bool isValidLanguage(string extension)
         {
-            return extensionMap.containsKey(str);
+            return extensionMap.containsKey(extension);
         }
 
 
-        public static Language valueOf(string str)
+        public static Language valueOf(string extension)
         {
-            Language language = (Language)extensionMap.@get(str);
+            Language language = (Language)extensionMap.@get(extension);
             Preconditions.Require(language != null, "invalid extension");
             return language;
         }

@@ -26,30 +26,30 @@ namespace au.com.rendaro.simian
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static AuditListener Create(string type, OutputStream output, bool enabled)
+        public static AuditListener Create(string type, OutputStream output, bool ownsOutput)
         {
             Preconditions.RequireNotNull(type, "type");
             Preconditions.RequireNotNull(output, "out");
             FormattedAuditListener listener = null;
             if (String.instancehelper_equals(type, ReportFormat.Plain))
             {
-                listener = new PlainAuditListener(output, enabled);
+                listener = new PlainAuditListener(output, ownsOutput);
             }
             else if (String.instancehelper_equals(type, ReportFormat.Xml))
             {
-                listener = new XmlAuditListener(output, enabled);
+                listener = new XmlAuditListener(output, ownsOutput);
             }
             else if (String.instancehelper_equals(type, ReportFormat.Emacs))
             {
-                listener = new EmacsAuditListener(output, enabled);
+                listener = new EmacsAuditListener(output, ownsOutput);
             }
             else if (String.instancehelper_equals(type, ReportFormat.Vs))
             {
-                listener = new VisualStudioAuditListener(output, enabled);
+                listener = new VisualStudioAuditListener(output, ownsOutput);
             }
             else if (String.instancehelper_equals(type, ReportFormat.Yaml))
             {
-                listener = new YamlAuditListener(output, enabled);
+                listener = new YamlAuditListener(output, ownsOutput);
             }
             else
             {

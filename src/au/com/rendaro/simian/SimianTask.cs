@@ -17,10 +17,10 @@ namespace au.com.rendaro.simian
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void setType(string str)
+        public virtual void setType(string type)
         {
-            Preconditions.RequireNotNull(str, "type");
-            this.reportType = String.instancehelper_toLowerCase(str);
+            Preconditions.RequireNotNull(type, "type");
+            this.reportType = String.instancehelper_toLowerCase(type);
             if (!ReportFormat.IsValidType(this.reportType))
             {
                 throw new NoClassDefFoundError("org.apache.tools.ant.BuildException");
@@ -46,17 +46,17 @@ namespace au.com.rendaro.simian
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void setToFile(File f)
+        public virtual void setToFile(File toFile)
         {
-            Preconditions.RequireNotNull(f, "toFile");
-            this.toFile = f;
+            Preconditions.RequireNotNull(toFile, "toFile");
+            this.toFile = toFile;
         }
 
         [NameSig("createAuditListener", "(Lau.com.rendaro.simian.SimianTask;)Lau.com.rendaro.simian.AuditListener;"), MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual AuditListener createAuditListener(object st)
+        public virtual AuditListener createAuditListener(object task)
         {
-            ByteCodeHelper.DynamicCast(st, typeof(SimianTask).TypeHandle, "au.com.rendaro.simian.SimianTask");
-            return ReportFormat.Create(this.reportType, this.CreateOutputStream(st), true);
+            ByteCodeHelper.DynamicCast(task, typeof(SimianTask).TypeHandle, "au.com.rendaro.simian.SimianTask");
+            return ReportFormat.Create(this.reportType, this.CreateOutputStream(task), true);
         }
     }
 }

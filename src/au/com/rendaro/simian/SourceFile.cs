@@ -34,8 +34,8 @@ namespace au.com.rendaro.simian
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string getExtension()
         {
-            int num = String.instancehelper_lastIndexOf(filename, '.');
-            return (num != -1) ? String.instancehelper_toLowerCase(String.instancehelper_substring(filename, num + 1)) : "";
+            int dot = String.instancehelper_lastIndexOf(filename, '.');
+            return (dot != -1) ? String.instancehelper_toLowerCase(String.instancehelper_substring(filename, dot + 1)) : "";
         }
 
         public int getRawLineCount()

@@ -16,12 +16,12 @@ namespace au.com.rendaro.simian
         private Map lineCounters;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public StreamLoader(Checker c)
+        public StreamLoader(Checker checker)
         {
             this.lineHandler = new StreamLoader.LineHandler(this, null);
             this.lineCounters = new HashMap();
-            Preconditions.RequireNotNull(c, "checker");
-            this.checker = c;
+            Preconditions.RequireNotNull(checker, "checker");
+            this.checker = checker;
             this.pendingBlocks = new BoundedQueue(this.checker.getOptions().getThreshold() - 1);
         }
 
@@ -48,14 +48,14 @@ namespace au.com.rendaro.simian
         {
             "java.io.IOException"
         })]
-        public void load(string str, Reader r)
+        public void load(string filename, Reader reader)
         {
-            Preconditions.RequireNotNull(str, "filename");
-            this.currentFile = new SourceFile(str);
+            Preconditions.RequireNotNull(filename, "filename");
+            this.currentFile = new SourceFile(filename);
             this.lineNumber = 0;
             try
             {
-                this.currentFile.SetLineCounts(this.GetLineCounter(this.GetLanguage()).Tokenize(r), this.lineNumber);
+                this.currentFile.SetLineCounts(this.GetLineCounter(this.GetLanguage()).Tokenize(reader), this.lineNumber);
                 this.checker.getListener().fileProcessed(this.currentFile);
             }
             finally
@@ -76,9 +76,9 @@ namespace au.com.rendaro.simian
         {
             "java.io.IOException"
         })]
-        public void load(string str, InputStream @is)
+        public void load(string filename, InputStream input)
         {
-            this.load(str, new InputStreamReader(@is));
+            this.load(filename, new InputStreamReader(input));
         }
 
         internal static int IncrementLine(StreamLoader loader)
@@ -86,7 +86,7 @@ namespace au.com.rendaro.simian
             return ++loader.lineNumber;
         }
 
-        internal static BoundedQueue GetBlockStack(StreamLoader loader)
+        internal static BoundedQueue GetPendingBlocks(StreamLoader loader)
         {
             return loader.pendingBlocks;
         }
@@ -173,15 +173,15 @@ namespace au.com.rendaro.simian
             public void OnLine(int lineNumber, LineRange line)
             {
                 StreamLoader.IncrementLine(this.loader);
-                Iterator iterator = StreamLoader.GetBlockStack(this.loader).GetIterator();
+                Iterator iterator = StreamLoader.GetPendingBlocks(this.loader).GetIterator();
                 while (iterator.hasNext())
                 {
                     ((StreamLoader.BlockBuilder)iterator.next()).Extend(lineNumber, line);
                 }
                 BlockBuilder builder;
-                if (StreamLoader.GetBlockStack(this.loader).Count() == StreamLoader.GetBlockStack(this.loader).Capacity())
+                if (StreamLoader.GetPendingBlocks(this.loader).Count() == StreamLoader.GetPendingBlocks(this.loader).Capacity())
                 {
-                    builder = (StreamLoader.BlockBuilder)StreamLoader.GetBlockStack(this.loader).RemoveFirst();
+                    builder = (StreamLoader.BlockBuilder)StreamLoader.GetPendingBlocks(this.loader).RemoveFirst();
                     builder.Commit();
                 }
                 else
@@ -189,7 +189,7 @@ namespace au.com.rendaro.simian
                     builder = new StreamLoader.BlockBuilder(this.loader, null);
                 }
                 builder.Start(lineNumber, line);
-                StreamLoader.GetBlockStack(this.loader).Add(builder);
+                StreamLoader.GetPendingBlocks(this.loader).Add(builder);
             }
         }
 
